@@ -75,7 +75,10 @@ public static class PlayerPrefs
 {
     static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity-stand-in.prefs");
 
-    static Dictionary<string, int> Load() => File.Exists(FilePath) ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new();
+    // Read once; HighScore asks every frame.
+    static Dictionary<string, int> prefs;
+
+    static Dictionary<string, int> Load() => prefs ??= File.Exists(FilePath) ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new();
 
     public static int GetInt(string key, int defaultValue) => Load().TryGetValue(key, out int value) ? value : defaultValue;
 
