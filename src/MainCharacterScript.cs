@@ -127,9 +127,9 @@ public class MainCharacterScript : MonoBehaviour
 
         num += 1;
         theText.text = "Point: " + num.ToString();
-        // Removes only the SpriteRenderer, so the block's collider and object stay until its own
-        // 3-second timer.
+        // The block scores once; its object stays until its own 3-second timer.
         Destroy(other.GetComponentInParent<SpriteRenderer>());
+        Destroy(other);
 
     }
 }

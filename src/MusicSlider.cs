@@ -9,8 +9,7 @@ public class MusicSlider : MonoBehaviour
     void Start()
     {
         theText = GameObject.Find("Music Value").GetComponent<TextMeshProUGUI>();
-        // Shows 0% at start regardless of the slider or the actual volume.
-        theText.text = "Music Volume : " + (num).ToString() + "%";
+        theText.text = "Music Volume : " + (GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>().volume * 100).ToString() + "%";
     }
 
     public void OnSliderChanged(float value)

@@ -114,7 +114,7 @@ public class GameTests
     public void SliderSetsTheMenuMusicVolume()
     {
         Menu();
-        Assert.Equal("Music Volume : 0%", Text("Music Value"));
+        Assert.Equal("Music Volume : 100%", Text("Music Value"));
         Scenes.Slide(0.25f);
         Assert.Equal(0.25f, MenuMusic.volume);
         Assert.Equal("Music Volume : 25%", Text("Music Value"));
@@ -195,6 +195,8 @@ public class GameTests
         sprite.color = Color.black;
         var block = FirstBlock();
         Catch();
+        Hold(0.12f, RightArrow);
+        Hold(0.12f, LeftArrow);
         Engine.Run(0.4f);
         Assert.Equal("Point: 1", Text("Text (TMP)"));
         Assert.Contains(sprite.color, new[] { Color.blue, Color.red, Color.white, Color.green, Color.magenta, Color.gray });
