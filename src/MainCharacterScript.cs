@@ -38,8 +38,6 @@ public class MainCharacterScript : MonoBehaviour
         Sr = GetComponent<SpriteRenderer>();
         theText = GameObject.Find("Text (TMP)").GetComponent<TextMeshProUGUI>();
         theText.text = "Point: " + num.ToString();
-        float x = Input.GetAxis("Horizontal");
-        float y = Input.GetAxis("Vertical");
     }
 
     // Update is called once per frame
