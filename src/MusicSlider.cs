@@ -4,7 +4,6 @@ using TMPro;
 public class MusicSlider : MonoBehaviour
 {
     public TextMeshProUGUI theText;
-    private int num = 0;
     // Start is called before the first frame update
     void Start()
     {
